@@ -11,7 +11,7 @@ namespace Cryptos
             {
                 // Default is the system ANSI code page under .NET Framework, so the same bytes can
                 // decode differently on machines with other regional settings.
-                System.Text.Encoding kodIsp = System.Text.Encoding.Default;
+                System.Text.Encoding encoding = System.Text.Encoding.Default;
                 // A negative countByte throws here and zero yields an empty string; every byte is
                 // decoded, embedded zero bytes included.
                 byte[] outBuffer = new byte[countByte];
@@ -20,7 +20,7 @@ namespace Cryptos
                     // The caller must guarantee countByte readable bytes at pointerMessage.
                     outBuffer[i] = Marshal.ReadByte(pointerMessage, i);
                 }
-                string message = kodIsp.GetString(outBuffer);
+                string message = encoding.GetString(outBuffer);
                 return message;
             }
             catch (AccessViolationException e)
@@ -37,7 +37,7 @@ namespace Cryptos
         {
             try
             {
-                System.Text.Encoding kodIsp = System.Text.Encoding.Default;
+                System.Text.Encoding encoding = System.Text.Encoding.Default;
                 // Zero countByte returns an empty array.
                 byte[] outBuffer = new byte[countByte];
                 for (int i = 0; i < countByte; i++)
