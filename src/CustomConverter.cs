@@ -20,8 +20,7 @@ namespace Cryptos
                     // The caller must guarantee countByte readable bytes at pointerMessage.
                     outBuffer[i] = Marshal.ReadByte(pointerMessage, i);
                 }
-                string message = encoding.GetString(outBuffer);
-                return message;
+                return encoding.GetString(outBuffer);
             }
             catch (AccessViolationException e)
             {
@@ -37,7 +36,6 @@ namespace Cryptos
         {
             try
             {
-                System.Text.Encoding encoding = System.Text.Encoding.Default;
                 // Zero countByte returns an empty array.
                 byte[] outBuffer = new byte[countByte];
                 for (int i = 0; i < countByte; i++)
